@@ -59,6 +59,15 @@ namespace PasswordGeneratorDotNet
         Dictionary = 3,
         WarpedDictionary = 4,
     }
+
+    [Flags]
+    public enum AllowedCharacters
+    {
+        Uppercase = 1,
+        Lowercase = 2,
+        Numbers = 4,
+        Punctuation = 8,
+    }
 }
 
 namespace NativeLayout
