@@ -88,13 +88,13 @@ namespace NativeLayout
         {
             int* ptr_16 = (int*)((nint)s + 16); *ptr_16 = 0;
             int* ptr_20 = (int*)((nint)s + 20); *ptr_20 = 0;
-            Module1.jy(s, false, 0u);
-            Module1.jw(s, t, 0u, 4294967295u);
+            Module1.Tidy(s, false, 0u);
+            Module1.Assign(s, t, 0u, 4294967295u);
         }
         [SpecialName]
         public static unsafe void Release(NativeString* s)
         {
-            Module1.jy(s, true, 0u);
+            Module1.Tidy(s, true, 0u);
         }
     }
 }

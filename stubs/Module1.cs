@@ -11,7 +11,7 @@ internal static unsafe class Module1
     /// Frees s's heap block when built is true, keeping its first newsize chars inline, then
     /// sets capacity 15, size newsize and the terminator.
     /// </summary>
-    internal static void jy(NativeString* s, bool built, uint newsize)
+    internal static void Tidy(NativeString* s, bool built, uint newsize)
     {
         int* ints = (int*)s;
         if (built && ints[5] > 15)
@@ -26,10 +26,10 @@ internal static unsafe class Module1
     }
 
     /// <summary>
-    /// Assigns to s, left empty by jy, count chars of t from off, cut at t's end; more than 15
+    /// Assigns to s, left empty by Tidy, count chars of t from off, cut at t's end; more than 15
     /// go into a new heap block of s's own.
     /// </summary>
-    internal static void jw(NativeString* s, NativeString* t, uint off, uint count)
+    internal static void Assign(NativeString* s, NativeString* t, uint off, uint count)
     {
         int* source = (int*)t;
         uint size = Math.Min(count, (uint)source[4] - off);
