@@ -76,7 +76,7 @@ namespace NativeLayout
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Fixed at 24 bytes; MoveFrom writes ints at offsets 16 and 20, which must stay within it.
+    /// Fixed at 24 bytes; CopyFrom writes ints at offsets 16 and 20, which must stay within it.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [UnsafeValueType]
@@ -84,7 +84,7 @@ namespace NativeLayout
     internal struct NativeString
     {
         [SpecialName]
-        public static unsafe void MoveFrom(NativeString* s, NativeString* t)
+        public static unsafe void CopyFrom(NativeString* s, NativeString* t)
         {
             int* ptr_16 = (int*)((nint)s + 16); *ptr_16 = 0;
             int* ptr_20 = (int*)((nint)s + 20); *ptr_20 = 0;

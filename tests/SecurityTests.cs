@@ -42,7 +42,7 @@ public class SecurityTests
         for (int i = 0; i <= length; i++) chars[i] = (byte)(i < length ? 'a' + i : 0);
         ints[4] = length;
         ints[5] = length > 15 ? length : 15;
-        NativeString.MoveFrom(&copy, &source);
+        NativeString.CopyFrom(&copy, &source);
         int* copyInts = (int*)&copy;
         byte* copied = length > 15 ? *(byte**)&copy : (byte*)&copy;
         Assert.Equal(length, copyInts[4]);
