@@ -86,10 +86,10 @@ namespace NativeLayout
         [SpecialName]
         public static unsafe void CopyFrom(NativeString* s, NativeString* t)
         {
-            int* ptr_16 = (int*)((nint)s + 16); *ptr_16 = 0;
-            int* ptr_20 = (int*)((nint)s + 20); *ptr_20 = 0;
+            *(int*)((nint)s + 16) = 0;
+            *(int*)((nint)s + 20) = 0;
             Module1.Tidy(s, false, 0u);
-            Module1.Assign(s, t, 0u, 4294967295u);
+            Module1.Assign(s, t, 0u, uint.MaxValue);
         }
         [SpecialName]
         public static unsafe void Release(NativeString* s)
