@@ -49,7 +49,7 @@ namespace PasswordGeneratorDotNet
             int result = 0;
             if ((s & (AllowedCharacters.Uppercase | AllowedCharacters.Lowercase)) != 0)
             {
-                result = 26;
+                result = LetterCount;
                 if ((s & (AllowedCharacters.Numbers | AllowedCharacters.Punctuation)) != 0)
                 {
                     result = 29;
